@@ -59,12 +59,16 @@ namespace NBiox32Host
 			catch (Exception ex)
 			{
 				ev.WriteEntry(ex.Message, System.Diagnostics.EventLogEntryType.Error, 0); //mostra no log a informação
+				throw;
 			}
 		}
 
         protected override void OnStop()
         {
-			host.Close();
+			if (host.State == CommunicationState.Faulted)
+				host.Abort();
+			else
+				host.Close();
 		}
 
 		// This method reads in config values from the config file
@@ -75,23 +79,25 @@ namespace NBiox32Host
 				// Get a DirectoryInfo object pointing to the common app data directory.
 				DirectoryInfo dinfo = new DirectoryInfo(string.Format(@"{0}\jalridor\nbioservice", Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)));
 
-				// Open the config file with an xml reader
-				XmlTextReader xmlConfigReader = new XmlTextReader(string.Format(@"{0}\NBioServiceConfig.xml", dinfo.FullName));
-				xmlConfigReader.XmlResolver = null;
-
-				// Step through the elements.  If we find elements named
-				// "HostName" set the local variable from the config file.
-				while (xmlConfigReader.Read())
+				// Open the config file with an xml reader; using closes it also when reading fails
+				using (XmlTextReader xmlConfigReader = new XmlTextReader(string.Format(@"{0}\NBioServiceConfig.xml", dinfo.FullName)))
 				{
-					if (xmlConfigReader.LocalName == "HostName")
-					{
-						mvHostName = xmlConfigReader.ReadElementString();
-						break;
-					}
-				}
+					xmlConfigReader.XmlResolver = null;
 
-				// Close the reader
-				xmlConfigReader.Close();
+					// Step through the elements.  If we find elements named
+					// "HostName" set the local variable from the config file.
+					while (xmlConfigReader.Read())
+					{
+						if (xmlConfigReader.LocalName == "HostName")
+						{
+							mvHostName = xmlConfigReader.ReadElementString();
+							break;
+						}
+					}
+
+					// Close the reader
+					xmlConfigReader.Close();
+				}
 			}
 			catch
 			{}
