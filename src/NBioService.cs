@@ -5,7 +5,6 @@ namespace NBiox32Host
     using System.ServiceProcess;
     using System.Xml;
     using System.IO;
-    using System.ServiceModel.Description;
     using System.ServiceModel;
     using NBioServicex32;
     using System.Diagnostics;
@@ -31,7 +30,6 @@ namespace NBiox32Host
 			Uri[] mvBaseAddress = new Uri[] { new Uri(string.Format("net.tcp://{0}/NBioService", mvHostName)) };
 			host = new ServiceHost(oServiceType, mvBaseAddress);
 
-			ContractDescription ContractFromService = new ContractDescription("NBioServicex32.NBioSrvx32");
 			NetTcpBinding tcp_Binding = new NetTcpBinding(SecurityMode.None, false);
 			tcp_Binding.ReceiveTimeout = new TimeSpan(23, 59, 59);
 			host.AddServiceEndpoint(typeof(INBioSrvx32), tcp_Binding, mvBaseAddress[0], mvBaseAddress[0]);
