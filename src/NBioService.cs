@@ -92,9 +92,6 @@ namespace NBiox32Host
 							break;
 						}
 					}
-
-					// Close the reader
-					xmlConfigReader.Close();
 				}
 			}
 			catch
